@@ -174,7 +174,8 @@ public static class Levels
             panels[i].SetActive(false);
             scene.Items[i] = Sprite("Item" + (i + 1), 8, 0);
             var pick = Make("Pick" + (i + 1), 0, 0, parent: panels[i]);
-            Wire(pick, pick.AddComponent<Select_Item>().gameObject, "Select_Item1", i + 1);
+            pick.AddComponent<Select_Item>();
+            Wire(pick, pick, "Select_Item1", i + 1);
         }
         (scene.Btn1, scene.Btn2, scene.Btn3, scene.Btn4, scene.Btn5) = (buttons[0], buttons[1], buttons[2], buttons[3], buttons[4]);
         (scene.Panel1, scene.Panel2, scene.Panel3, scene.Panel4, scene.Panel5) = (panels[0], panels[1], panels[2], panels[3], panels[4]);

@@ -3,6 +3,7 @@
 // them (see README.md).
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 public static class Program
@@ -27,11 +28,12 @@ public static class Program
                     Engine.Run(Number(words[1]));
                     break;
                 case "click":
-                    if (Press(words[1])) Release();
+                    if (Press(words[1]) != null) Release();
                     break;
                 case "drag":
-                    if (!Press(words[1])) break;
-                    Vector3 start = GameObject.Find(words[1]).transform.position;
+                    GameObject held = Press(words[1]);
+                    if (held == null) break;
+                    Vector3 start = held.transform.position;
                     var end = new Vector3(Number(words[2]), Number(words[3]));
                     for (int i = 1; i <= 10; i++)
                     {
@@ -66,16 +68,18 @@ public static class Program
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-    /// <summary>Presses on the named object and runs the frame of the press.</summary>
-    static bool Press(string name)
+    /// <summary>Presses on the named object and runs the frame of the press; null when the press
+    /// reaches nothing.</summary>
+    static GameObject Press(string name)
     {
-        if (!Engine.Press(GameObject.Find(name)))
+        GameObject target = GameObject.Find(name);
+        if (!Engine.Press(target))
         {
             Console.WriteLine("nothing at " + name);
-            return false;
+            return null;
         }
         Engine.RunFrame();
-        return true;
+        return target;
     }
 
     static void Release()
@@ -86,11 +90,7 @@ public static class Program
 
     static void Show(string name)
     {
-        GameObject shown = null;
-        foreach (GameObject made in Engine.Objects)
-        {
-            if (made.name == name && shown == null) shown = made;
-        }
+        GameObject shown = Engine.Objects.FirstOrDefault(made => made.name == name);
         if (shown == null)
         {
             Console.WriteLine("no " + name);

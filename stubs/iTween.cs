@@ -75,7 +75,7 @@ public class iTween : MonoBehaviour
             if (args.ContainsKey("z")) to.z = Convert.ToSingle(args["z"]);
         }
         float part = time <= 0 ? 1 : Math.Min((elapsed - delay) / time, 1);
-        if (kind.StartsWith("Shake"))
+        if (kind.StartsWith("Shake", StringComparison.Ordinal))
         {
             Vector3 amount = (Vector3)args["amount"] * (1 - part);
             Value = part < 1 ? from + new Vector3(Jitter(amount.x), Jitter(amount.y), Jitter(amount.z)) : from;
@@ -92,7 +92,7 @@ public class iTween : MonoBehaviour
             return;
         }
         elapsed = delay;
-        if (loopType == LoopType.pingPong && !kind.StartsWith("Shake"))
+        if (loopType == LoopType.pingPong && !kind.StartsWith("Shake", StringComparison.Ordinal))
         {
             (from, to) = (to, from);
         }
