@@ -82,7 +82,7 @@ public class iTween : MonoBehaviour
         }
         else
         {
-            Value = from + (to - from) * Ease(part);
+            Value = part < 1 ? from + (to - from) * Ease(part) : to;
         }
         if (part < 1) return;
         if (loopType == LoopType.none)
