@@ -19,10 +19,9 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public Color startColor;
-        public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     /// <summary>Plays for its clip's length, which the level gives it, or until stopped when it
@@ -65,12 +64,12 @@ namespace UnityEngine
 
         public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x / Pixels - Width, p.y / Pixels - Height, Depth + p.z);
         public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3((p.x + Width) * Pixels, (p.y + Height) * Pixels, p.z - Depth);
-        public Ray ScreenPointToRay(Vector3 p) => new Ray { origin = ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), direction = new Vector3(0, 0, 1) };
+        public Ray ScreenPointToRay(Vector3 p) => new Ray { origin = ScreenToWorldPoint(new Vector3(p.x, p.y, 0)) };
     }
 
     public struct Ray
     {
-        public Vector3 origin, direction;
+        public Vector3 origin;
     }
 
     public struct RaycastHit
