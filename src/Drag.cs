@@ -18,7 +18,8 @@ public class Drag : MonoBehaviour
         // 0; offset keeps the grab point under the cursor so the item does not jump to its centre.
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 
-        // The cursor is hidden while dragging and shown again only in OnMouseUp.
+        // The cursor is hidden while dragging and shown again in OnMouseUp, or in OnDestroy when
+        // the Drag is removed before the mouse is released.
         Cursor.visible = false;
         if (ActionDownEvent != null)
         {
@@ -447,5 +448,11 @@ public class Drag : MonoBehaviour
 
         }
 
+    }
+
+    // A Drag removed during a drag, when its item lands or its step ends, gets no OnMouseUp.
+    private void OnDestroy()
+    {
+        Cursor.visible = true;
     }
 }

@@ -84,6 +84,7 @@ public class GameTests
             "drag Salt2 0 0", "wait 4", "drag Salt3 0 0", "wait 4", "drag Ketchup 0 0", "wait 7", "drag Spoon 0 -0.3 6", "wait 2");
         Assert.True(Alpha("Meat") < 0 && Alpha("Onion") < 0 && Alpha("Bowl2") >= 1);
         Assert.Equal(-2.89f, Find("Spoon").transform.position.x, 3);
+        Assert.True(Cursor.visible);
         GameManager.Instance.isAdReady = true;
         GameManager.Instance.TimerObject = 5;
         Play("click Next", "wait 1");

@@ -161,10 +161,12 @@ namespace UnityEngine
             routines.Add(routine);
         }
 
+        /// <summary>Each behaviour that goes gets OnDestroy, as in Unity.</summary>
         static void Kill(Object target)
         {
             if (target.destroyed) return;
             target.destroyed = true;
+            if (target is MonoBehaviour behaviour) Send(behaviour, "OnDestroy");
             if (target is Component component)
             {
                 component.gameObject.components.Remove(component);
@@ -174,7 +176,11 @@ namespace UnityEngine
             while (gone.transform.childCount > 0) Kill(gone.transform.GetChild(0).gameObject);
             gone.transform.parent = null;
             objects.Remove(gone);
-            foreach (Component part in gone.components) part.destroyed = true;
+            foreach (Component part in gone.components)
+            {
+                part.destroyed = true;
+                if (part is MonoBehaviour doomed) Send(doomed, "OnDestroy");
+            }
         }
 
         internal static MethodInfo Method(Type type, string name)
