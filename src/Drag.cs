@@ -233,19 +233,15 @@ public class Drag : MonoBehaviour
                                 }
 
 
-                                // Each moved frame either resumes a paused bowl through Scene2 or
-                                // pauses a running one, so mixing goes on and off as the spoon
-                                // moves; OnMouseUp always leaves it paused.
-                                if (GameObject.Find("Bowl").GetComponent<tk2dSpriteAnimator>().Paused == true)
-                                {
-                                    GameObject.Find("Scene2").GetComponent<Scene2>().Resume2();
+                                // Each moved frame resumes the bowl through Scene2, which also hooks
+                                // Call_Next to the end of "Mix"; a frame without a move pauses it,
+                                // and OnMouseUp always leaves it paused.
+                                GameObject.Find("Scene2").GetComponent<Scene2>().Resume2();
 
-                                }
-                                else
-                                {
-                                    GameObject.Find("Bowl").GetComponent<tk2dSpriteAnimator>().Pause();
-                                }
-
+                            }
+                            else
+                            {
+                                GameObject.Find("Bowl").GetComponent<tk2dSpriteAnimator>().Pause();
                             }
                         }
                     }
@@ -421,6 +417,8 @@ public class Drag : MonoBehaviour
 
         }else if (gameObject.transform.name == "Spoon"){
             GameManager.Instance.Play_ani = true;
+            GameObject.Find("Indicator").GetComponent<Renderer>().sortingOrder = 8;
+            GameObject.Find("Indicator2").GetComponent<Renderer>().sortingOrder = 0;
         }
         
         else

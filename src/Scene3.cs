@@ -354,7 +354,7 @@ public class Scene3 : MonoBehaviour {
 
 		if (GameManager.Instance.Count_Spoon == 3) {
 			GameObject.Find ("Pasta3").transform.parent = Plate.transform;
-			iTween.MoveTo (GameObject.Find ("Pasta3"), iTween.Hash ("x", 0.04095149f, "y",0.06009197f,"time", 0.1f, "easetype", iTween.EaseType.easeInOutBounce, "isLocal", true)); 
+			iTween.MoveTo (GameObject.Find ("Pasta3"), iTween.Hash ("x", 0.04095149f, "y",-0.04279222f,"time", 0.1f, "easetype", iTween.EaseType.easeInOutBounce, "isLocal", true)); 
 			iTween.ScaleTo (GameObject.Find ("Pasta3"), iTween.Hash ("scale", new Vector3 (1f, 1f, 0f)));
 			iTween.RotateTo (GameObject.Find ("Pasta3"), iTween.Hash ("z", 0f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 		}
