@@ -15,7 +15,7 @@ public class Main_Menu : MonoBehaviour {
 
 	
 		
-		iTween.MoveTo (Text1,iTween.Hash("x",00f,"y",1.895187f,"time",0.7f,"easetype",iTween.EaseType.easeInOutBounce));
+		iTween.MoveTo (Text1,iTween.Hash("x",0f,"y",1.895187f,"time",0.7f,"easetype",iTween.EaseType.easeInOutBounce));
 		iTween.MoveTo (Text2,iTween.Hash("x",3.38888f,"y",1.237571f,"time",0.7f,"delay",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
 		iTween.MoveTo (Boy,iTween.Hash("x",-3.384295f,"y",-0.6336921f,"time",0.7f,"easetype",iTween.EaseType.easeInOutBounce));
 		

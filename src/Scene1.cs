@@ -71,7 +71,7 @@ iTween.ScaleTo(Indicator1, iTween.Hash("scale",new Vector3(1.2f,1.2f,0.0f),"time
 /// </summary>
 public void Rotate_Oil(){
 iTween.MoveTo(Oil, iTween.Hash("x",-1.285525f,"y",0.4258013f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
-iTween.RotateTo(Oil, iTween.Hash("z",253.940f,"time",0.7f,"delay",0.8f,"easetype",iTween.EaseType.linear));
+iTween.RotateTo(Oil, iTween.Hash("z",253.94f,"time",0.7f,"delay",0.8f,"easetype",iTween.EaseType.linear));
 StartCoroutine("Move_oil");
 }
 
@@ -251,7 +251,7 @@ Peper.AddComponent<Drag>();
 // Meat's fire particles run from Move_Meat until salt is done; the other fire is stopped only
 // after ketchup.
 GameObject.Find("Particle_Fire1").GetComponent<ParticleSystem>().Stop();
-iTween.MoveTo(Indicator1, iTween.Hash("x",2.720000f,"y",-0.1477962f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
+iTween.MoveTo(Indicator1, iTween.Hash("x",2.72f,"y",-0.1477962f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
 }
 
 public void Rotate_Peper(){
@@ -276,15 +276,15 @@ GameObject.Find("Particle_Star").GetComponent<ParticleSystem>().startColor=Mycol
 GameObject.Find("Particle_Star").GetComponent<ParticleSystem>().Play();
 GameObject.Find("Particle_Sound").GetComponent<AudioSource>().Play();
 yield return new WaitForSeconds(0.3f);
-iTween.MoveTo(Peper, iTween.Hash("x",2.896835f,"y",-1.282740f,"time",0.5f,"easetype",iTween.EaseType.spring));
+iTween.MoveTo(Peper, iTween.Hash("x",2.896835f,"y",-1.28274f,"time",0.5f,"easetype",iTween.EaseType.spring));
 Indicator1.GetComponent<Renderer>().sortingOrder=10;
 Ketchup.AddComponent<Drag>();
-iTween.MoveTo(Indicator1, iTween.Hash("x",-4.200000f,"y",0.13f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
+iTween.MoveTo(Indicator1, iTween.Hash("x",-4.2f,"y",0.13f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
 }
 
 public void Rotate_Ketchup(){
 iTween.MoveTo(Ketchup, iTween.Hash("x",-1.285525f,"y",0.4258013f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
-iTween.RotateTo(Ketchup, iTween.Hash("z",253.940f,"time",0.7f,"delay",0.8f,"easetype",iTween.EaseType.linear));
+iTween.RotateTo(Ketchup, iTween.Hash("z",253.94f,"time",0.7f,"delay",0.8f,"easetype",iTween.EaseType.linear));
 StartCoroutine("Move_Ketchup");
 }
 
@@ -310,7 +310,7 @@ GameObject.Find("Particle_Star").GetComponent<ParticleSystem>().startColor=Mycol
 yield return new WaitForSeconds(0.5f);
 Indicator1.GetComponent<Renderer>().sortingOrder=10;
 GameObject.Find("Particle_Fire").GetComponent<ParticleSystem>().Stop();
-iTween.MoveTo(Indicator1, iTween.Hash("x",-3.730000f,"y",-1.67f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
+iTween.MoveTo(Indicator1, iTween.Hash("x",-3.73f,"y",-1.67f,"time",0.5f,"easetype",iTween.EaseType.easeInOutBounce));
 }
 
 IEnumerator Next1(){
