@@ -190,7 +190,7 @@ public class Scene2 : MonoBehaviour {
 		// the stir clip ends.
 		GameObject.Find("Bowl").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = Call_Next;
 	}
-	void Call_Next(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2){
+	void Call_Next(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip){
 		GameObject.Find("Boil_Sound").GetComponent<AudioSource>().Stop();
 		GameObject.Find("Well_Sound").GetComponent<AudioSource>().Play();
 		// Removing Drag makes the spoon stop reacting once stirring is done.

@@ -163,10 +163,10 @@ public class Scene6 : MonoBehaviour
                         // No selection check here: any tap in the plate area counts as a bite.
                         if (ray.origin.y < -0.27f)
                         {
-                            GameObject food = (GameObject)Instantiate(Eat_Mask, Position, Quaternion.identity);
+                            GameObject mask = (GameObject)Instantiate(Eat_Mask, Position, Quaternion.identity);
                             Count_Eat++;
                             // Masks under Mask2 are what ReEat removes.
-                            food.transform.parent = GameObject.Find("Mask2").transform;
+                            mask.transform.parent = GameObject.Find("Mask2").transform;
 
                             GameObject.Find("Particle_Star").GetComponent<ParticleSystem>().Play();
                             GameObject.Find("Particle_Star").transform.position = Position;
