@@ -331,8 +331,8 @@ void Update () {
 if(Input.GetKey(KeyCode.Escape)){
 Application.LoadLevel(0);
 }
-// Play_ani works as a lock: Start sets it true, and only unshown code clears it to start the stir
-// fade; the fade sets it true again once finished, so the finish block below runs once.
+// Play_ani works as a lock: Start sets it true, and Drag clears it while the spoon stirs in the pan
+// to run the fade; the fade sets it true again once finished, so the finish block below runs once.
 if(!GameManager.Instance.Play_ani){
 // The fade is counted in frames, not seconds: each frame takes 0.003 from the ingredients' alpha
 // and adds 0.003 to Bowl2, so its length changes with frame rate.

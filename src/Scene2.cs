@@ -204,7 +204,7 @@ public class Scene2 : MonoBehaviour {
 	IEnumerator Next1(){
 		GameObject.Find("Click_Sound").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(0.5f);
-		// LoadLevel unloads this scene, so the ad call after it may never run.
+		// LoadLevel takes effect at the end of the frame, so the ad call after it still runs here.
 		Application.LoadLevel(3);
 		AdsHandler.Instance.ShowChartbost();
 	}
